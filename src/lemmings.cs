@@ -130,9 +130,9 @@ public class lemmings : MonoBehaviour
             case ("mort"):
                 Debug.Log("MORT !!!!!!!!!!!!");
 
-                // Destroying the object still lets this method finish and schedules GoMenu on this
-                // component; the destroyed component may not run it.
-                Destroy(gameObject);
+                // Deactivating, not destroying, takes the walker out of play and keeps the GoMenu
+                // invoke below, which a destroyed component would never run.
+                gameObject.SetActive(false);
                 can.SetActive(true);
                 can.GetComponentInChildren<Text>().text = "Defaite";
                 Invoke(nameof(GoMenu),2);
@@ -141,8 +141,11 @@ public class lemmings : MonoBehaviour
             case ("win"):
                 Debug.Log("WIN !!!!!!!!!!!!");
                 can.SetActive(true);
-                // Zeroing speed stops movement because the move vector is multiplied by speed.
+                // Zeroing speed stops movement because the move vector is multiplied by speed;
+                // stopping the timer keeps the start delay from setting it back to 8.
                 speed = 0;
+                timer = 0;
+                running = false;
                 Invoke(nameof(GoMenu), 1);        
                 break;
 
