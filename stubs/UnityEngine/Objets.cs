@@ -138,8 +138,7 @@ public static class Moteur
         var camera = Composants<Camera>().FirstOrDefault();
         if (camera != null && Physics.Raycast(camera.ScreenPointToRay(Input.mousePosition), out var touche))
             touche.collider.gameObject.SendMessage("OnMouseOver");
-        foreach (var b in Composants<MonoBehaviour>())
-            if (b.enabled && b.gameObject.activeInHierarchy) b.Appeler("Update", null);
+        objets.ToList().ForEach(o => o.SendMessage("Update"));
         temps += Time.deltaTime;
         foreach (var i in invokes.Where(i => i.quand <= temps + 1e-4f).ToList())
         {
