@@ -17,9 +17,9 @@ public class gestionPosage : MonoBehaviour
     {
 
        positionAPoser = GetComponent<raycast>().posMouseSurTerrain;
-       // A hit higher than 10 counts as invalid and is zeroed, which later makes the placed object
-       // get destroyed.
-       if (positionAPoser.y > 10) positionAPoser = Vector3.zero;
+       // A miss (-1,-1,-1) or a hit higher than 10 counts as invalid and is zeroed, which later
+       // makes the placed object get destroyed.
+       if (positionAPoser.y > 10 || positionAPoser == -Vector3.one) positionAPoser = Vector3.zero;
 
        foreach (GameObject objetAPoser in APoser)
         {
@@ -38,9 +38,8 @@ public class gestionPosage : MonoBehaviour
                         {
                             objCree = Instantiate(SerontPose[i]);
                             objCree.transform.position = positionAPoser;
-                            // A zero position means no valid terrain hit, including the -1,-1,-1
-                            // reset pushed through the height check only if above 10; such
-                            // placements are removed.
+                            // A zero position means no valid terrain hit; such placements are
+                            // removed.
                             if (objCree.transform.position == Vector3.zero)
                                 Destroy(objCree);
                         }

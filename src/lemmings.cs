@@ -60,7 +60,8 @@ public class lemmings : MonoBehaviour
         
 
         // Gravity accumulates into direction.y every frame, scaled by poids; with gravity -9.81
-        // and poids 5, y drops by about 49 per second.
+        // and poids 5, y drops by about 49 per second. On the ground it starts again from -1.
+        if (joueur.isGrounded && direction.y < 0) direction.y = -1;
         direction.y += Physics.gravity.y * poids * Time.deltaTime;
         // Speed multiplies the vertical part too, so falling and jump height both scale with
         // speed.

@@ -79,7 +79,9 @@ public class JeuTests
     [Fact]
     public void LaChuteDansMortAfficheDefaitePuisLeMenu()
     {
-        Assert.Contains("message Untagged (0.00, 0.00, 0.00) Defaite", Jouer("level1", "key:C", "wait:2.5"));
+        Jouer("level1", "key:C", "wait:1.9");
+        Assert.InRange(Position("lemmings").y, -9, 0);
+        Assert.Contains("message Untagged (0.00, 0.00, 0.00) Defaite", Jouer(null, "wait:0.6"));
         Assert.False(Objet("lemmings").activeInHierarchy);
         Assert.Contains("scene menu", Jouer(null, "wait:2.5"));
     }
