@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// Empty component; it likely serves only as a marker to find or tag objects.
-/// </summary>
 public class ender : MonoBehaviour
 {
 }
